@@ -5,6 +5,15 @@ using Android.OS;
 
 namespace FM_Player
 {
+	public delegate void MensajeHanded(string mensaje);
+
+	public enum enumPlayerStatus
+	{
+		Apagado,
+		Encendido,
+		Error
+	}
+
 	/// <summary>
 	/// Wraps MediaPlayer for the stream URL held in resources and reports every status change as
 	/// text through eventSendMensaje.

@@ -1,0 +1,120 @@
+// Stand-in for Android.Media: the player opens its source by HTTP and reads the stream on the
+// main loop without playing sound; its events are posted to the loop as Android's are.
+using System;
+using System.IO;
+using System.Net;
+using Android.OS;
+
+namespace Android.Media
+{
+	public class MediaPlayer
+	{
+		const int BufferSize = 8000;
+		string url;
+		WebRequest request;
+		Stream stream;
+		int buffered;
+
+		public event EventHandler<BufferingUpdateEventArgs> BufferingUpdate;
+		public event EventHandler<ErrorEventArgs> Error;
+		public event EventHandler Prepared;
+
+		// Back to Idle; an open stream is closed.
+		public void Reset()
+		{
+			if (request != null)
+				request.Abort();
+			url = null;
+			request = null;
+			stream = null;
+		}
+
+		public void SetDataSource(string path)
+		{
+			if (url != null)
+				throw new InvalidOperationException("SetDataSource called in a state other than Idle");
+			url = path;
+		}
+
+		// Throws when the source can't be opened.
+		public void Prepare()
+		{
+			request = WebRequest.Create(url);
+			stream = request.GetResponse().GetResponseStream();
+			buffered = 0;
+			Looper.Post(() => Prepared?.Invoke(this, EventArgs.Empty), 0);
+		}
+
+		public void Start()
+		{
+			Read(stream);
+		}
+
+		// Stop in Idle is an invalid operation: Android reports it as error -38.
+		public void Stop()
+		{
+			if (stream == null)
+			{
+				Raise((MediaError)(-38));
+				return;
+			}
+			request.Abort();
+			stream = null;
+		}
+
+		void Read(Stream source)
+		{
+			if (source != stream)
+				return;
+			try
+			{
+				int read = source.Read(new byte[4096], 0, 4096);
+				if (read == 0)
+					throw new EndOfStreamException();
+				if (buffered < BufferSize)
+				{
+					buffered = Math.Min(BufferSize, buffered + read);
+					int percent = buffered * 100 / BufferSize;
+					Looper.Post(() => BufferingUpdate?.Invoke(this, new BufferingUpdateEventArgs(percent)), 0);
+				}
+				Looper.Post(() => Read(source), 100);
+			}
+			catch (Exception)
+			{
+				request.Abort();
+				stream = null;
+				Raise(MediaError.Unknown);
+			}
+		}
+
+		void Raise(MediaError what)
+		{
+			Looper.Post(() => Error?.Invoke(this, new ErrorEventArgs(what)), 0);
+		}
+
+		public class BufferingUpdateEventArgs : EventArgs
+		{
+			internal BufferingUpdateEventArgs(int percent)
+			{
+				Percent = percent;
+			}
+
+			public int Percent { get; }
+		}
+
+		public class ErrorEventArgs : EventArgs
+		{
+			internal ErrorEventArgs(MediaError what)
+			{
+				What = what;
+			}
+
+			public MediaError What { get; }
+		}
+	}
+
+	public enum MediaError
+	{
+		Unknown = 1
+	}
+}
