@@ -1,6 +1,7 @@
 // The host's part of the Android stand-in, a phone without a screen: it starts the app's
 // launcher activity, plays a person's taps, typing and back key read from standard input
-// (tap NAME, type NAME TEXT, back, wait SECONDS), and prints the screen after each.
+// (tap NAME, type NAME TEXT, back, wait SECONDS), and prints the screen after each, and when
+// another activity comes on top.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -15,6 +16,8 @@ namespace Device
 {
 	static class Program
 	{
+		static Activity top;
+
 		static void Main()
 		{
 			Type launcher = typeof(FM_Player.Resource).Assembly.GetTypes().First(type => type.GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().Any(activity => activity.MainLauncher));
@@ -22,7 +25,7 @@ namespace Device
 			Looper.Post(() =>
 			{
 				new Context().StartActivity(launcher);
-				Print();
+				Watch();
 			}, 0);
 			new Thread(() =>
 			{
@@ -81,10 +84,17 @@ namespace Device
 			return dialog ?? activity.FindViewById<View>(id);
 		}
 
+		static void Watch()
+		{
+			if (Activity.Stack.LastOrDefault() != top)
+				Print();
+			Looper.Post(Watch, 100);
+		}
+
 		static void Print()
 		{
+			top = Activity.Stack.LastOrDefault();
 			Console.WriteLine("== " + string.Join(" ", Activity.Stack.Select(activity => activity.GetType().Name).DefaultIfEmpty("closed")));
-			Activity top = Activity.Stack.LastOrDefault();
 			if (top == null)
 				return;
 			Print(top, top.Content);

@@ -64,7 +64,7 @@ namespace Android.Content.Res
 			foreach (Type kind in resource.GetNestedTypes())
 				foreach (FieldInfo field in kind.GetFields())
 					names[(int)field.GetValue(null)] = kind.Name.ToLower() + "/" + field.Name;
-			folder = Path.Combine(Path.GetDirectoryName(app.Assembly.Location), "Resources");
+			folder = Path.Combine(Path.GetDirectoryName(new Uri(app.Assembly.CodeBase).LocalPath), "Resources");
 		}
 
 		// "kind/name", as "layout/radio"; an unknown id throws.

@@ -59,13 +59,24 @@ namespace FM_Player.Tests
 			return Output.Split(new[] { "== " }, StringSplitOptions.RemoveEmptyEntries);
 		}
 
+		/// <summary>
+		/// Starts a device and gives it the commands once the radio screen has started its session.
+		/// </summary>
 		public static string[] Device(string androidId, params string[] commands)
 		{
 			using (var device = new Host("Device", androidId))
 			{
+				device.WaitFor("toast: Session Iniciada");
 				device.Send(commands);
 				return device.Close();
 			}
+		}
+
+		public static Host Server()
+		{
+			var server = new Host("Server");
+			server.WaitFor("listening");
+			return server;
 		}
 
 		public void Dispose()
