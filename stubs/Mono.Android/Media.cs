@@ -1,8 +1,9 @@
-// Stand-in for Android.Media: the player opens its source by HTTP and reads the stream on the
-// main loop without playing sound; its events are posted to the loop as Android's are.
+// Stand-in for Android.Media: the player opens its source by HTTP and reads the stream for the
+// main loop without playing sound; its events come on the loop as Android's do.
 using System;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using Android.OS;
 
 namespace Android.Media
@@ -62,29 +63,30 @@ namespace Android.Media
 			stream = null;
 		}
 
+		// Each chunk is read without blocking the loop, and handled on it.
 		void Read(Stream source)
+		{
+			byte[] chunk = new byte[4096];
+			source.ReadAsync(chunk, 0, chunk.Length).ContinueWith(read => Looper.Post(() => Received(source, read), 0));
+		}
+
+		void Received(Stream source, Task<int> read)
 		{
 			if (source != stream)
 				return;
-			try
-			{
-				int read = source.Read(new byte[4096], 0, 4096);
-				if (read == 0)
-					throw new EndOfStreamException();
-				if (buffered < BufferSize)
-				{
-					buffered = Math.Min(BufferSize, buffered + read);
-					int percent = buffered * 100 / BufferSize;
-					Looper.Post(() => BufferingUpdate?.Invoke(this, new BufferingUpdateEventArgs(percent)), 0);
-				}
-				Looper.Post(() => Read(source), 100);
-			}
-			catch (Exception)
+			if (read.Status != TaskStatus.RanToCompletion || read.Result == 0)
 			{
 				request.Abort();
 				stream = null;
 				Raise(MediaError.Unknown);
+				return;
 			}
+			if (buffered < BufferSize)
+			{
+				buffered = Math.Min(BufferSize, buffered + read.Result);
+				BufferingUpdate?.Invoke(this, new BufferingUpdateEventArgs(buffered * 100 / BufferSize));
+			}
+			Read(source);
 		}
 
 		void Raise(MediaError what)
