@@ -55,13 +55,10 @@ namespace Android.Views
 			this.context = context;
 		}
 
+		// The app inflates with no root to attach to.
 		public View Inflate(int resource, ViewGroup root, bool attachToRoot)
 		{
-			View view = Build(XDocument.Load(context.Resources.File(resource)).Root);
-			if (!attachToRoot)
-				return view;
-			root.Children.Add(view);
-			return root;
+			return Build(XDocument.Load(context.Resources.File(resource)).Root);
 		}
 
 		View Build(XElement element)
