@@ -7,8 +7,8 @@ using Android.Provider;
 namespace FM_Player
 {
 	/// <summary>
-	/// Rotates server images named 1.jpg up to Count.jpg. Position is 1-based, and bitmaps are
-	/// cached in the order they were downloaded.
+	/// Rotates server images named 1.jpg up to Count.jpg. Position is 1-based, and each position
+	/// keeps its bitmap in the cache, or null when its download failed.
 	/// </summary>
 	public class ImageAdapter
 	{
@@ -27,9 +27,9 @@ namespace FM_Player
 		{
 			get
 			{
-				// The count is fetched only once. A 0 from a failed request stays for the
-				// adapter's whole life.
-				if (count_image == -1)
+				// The count is fetched until a request gives images. A 0 from a failed request
+				// is asked again on the next read.
+				if (count_image <= 0)
 				{
 					count_image = ServerWS.GetImagesCount();
 				}
@@ -45,17 +45,18 @@ namespace FM_Player
 		public Bitmap Current()
 		{
 			Bitmap image = null;
+			// With no images the rotation starts again at 1, as the cache does.
 			if (Count <= 0)
+			{
+				position = 0;
 				return null;
+			}
 
 			// A position past the cache has not been downloaded yet.
 			if (Position > images.Count)
 			{
 				image = ServerWS.GetImage(Position + ".jpg");
-				if (image != null)
-				{
-					images.Add(image);
-				}
+				images.Add(image);
 			}
 			else
 			{

@@ -110,6 +110,17 @@ namespace FM_Player
 			txt_antena.Text = mensaje;
 		}
 
+		/// <summary>
+		/// The timer restarts itself on every tick, so it is cancelled here, and the player is
+		/// released.
+		/// </summary>
+		protected override void OnDestroy()
+		{
+			timer_session.Cancel();
+			radio.Release();
+			base.OnDestroy();
+		}
+
 		void Set_Image()
 		{
 			Bitmap image = images.Next();

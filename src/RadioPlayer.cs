@@ -50,12 +50,9 @@ namespace FM_Player
 				// whatever state an earlier Play or error left it in.
 				player.Reset ();
 				player.SetDataSource (url);
-				// Prepare blocks until the stream is ready or throws. Any failure goes to the
-				// catch.
-				player.Prepare ();
-				player.Start ();
-				estado = enumPlayerStatus.Encendido;
-				SendMensaje(context.Resources.GetString(Resource.String.Radio_Status_Buffering));
+				// PrepareAsync returns at once: player_Prepared starts the stream when it is ready,
+				// and a stream that can't be opened comes to player_Error.
+				player.PrepareAsync ();
 			} 
 			catch (Exception) 
 			{
@@ -74,6 +71,12 @@ namespace FM_Player
 			player.Stop ();
 			estado = enumPlayerStatus.Apagado;
 			SendMensaje(context.Resources.GetString(Resource.String.Radio_Status_Waiting));
+		}
+		
+		public void Release()
+		{
+			player.Release ();
+			player = null;
 		}
 		
 		void player_Error (object sender, MediaPlayer.ErrorEventArgs e)
@@ -102,6 +105,9 @@ namespace FM_Player
 		void player_Prepared (object sender, EventArgs e)
 		{
 			SendMensaje(context.Resources.GetString(Resource.String.Radio_Status_Search));
+			player.Start ();
+			estado = enumPlayerStatus.Encendido;
+			SendMensaje(context.Resources.GetString(Resource.String.Radio_Status_Buffering));
 		}
 		
 		void SendMensaje (string txt)

@@ -77,8 +77,8 @@ namespace FM_Player
 			{
 				if (string.IsNullOrEmpty(sessionid))
 				{
-					// The value is set before the call, so a failed call leaves "-1". Being
-					// non-empty, it is never retried. "-1" is also the value sent to RunSession.
+					// "-1" is the value sent to RunSession, and the one returned when the call
+					// fails. A failed call leaves no session, so the next read tries again.
 					sessionid = "-1";
 					if (OpenWS())
 					{
@@ -86,7 +86,11 @@ namespace FM_Player
 						{
 							sessionid = ws.RunSession(ID, sessionid);
 						}
-						catch (Exception) { }
+						catch (Exception)
+						{
+							sessionid = null;
+							return "-1";
+						}
 					}
 				}
 				return sessionid;
@@ -120,8 +124,8 @@ namespace FM_Player
 			int count = 0;
 			try
 			{
-				// The page body must parse as an Int16; for example, "5" gives 5. An error message
-				// returned by GetData fails to parse and yields 0.
+				// The page body must parse as an Int16; for example, "5" gives 5. The empty page
+				// that GetData returns on failure fails to parse and yields 0.
 				count = Convert.ToInt16(GetData(Url_Img + "cartelera.aspx"));
 			}
 			catch (Exception){}
@@ -142,10 +146,10 @@ namespace FM_Player
 					data = System.Text.Encoding.UTF8.GetString(myDataBuffer);
 				}
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
-				// On failure the exception message is returned as if it were page data.
-				data = e.Message;
+				// On failure the page is empty.
+				data = "";
 			}
 			return data;
 		}

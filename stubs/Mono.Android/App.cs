@@ -1,5 +1,5 @@
-// Stand-in for Android.App: activities on one stack, started and finished in place, and dialog
-// fragments shown above the activity that opened them.
+// Stand-in for Android.App: activities on one stack, started and finished (then destroyed) in
+// place, and dialog fragments shown above the activity that opened them.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -38,9 +38,14 @@ namespace Android.App
 			return Content.FindViewById<T>(id);
 		}
 
+		protected internal virtual void OnDestroy()
+		{
+		}
+
 		public virtual void Finish()
 		{
-			Stack.Remove(this);
+			if (Stack.Remove(this))
+				OnDestroy();
 		}
 
 		// Finishes the activity started for a result with this code; nothing here starts one.

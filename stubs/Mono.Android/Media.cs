@@ -37,13 +37,26 @@ namespace Android.Media
 			url = path;
 		}
 
-		// Throws when the source can't be opened.
-		public void Prepare()
+		// Opens the source without blocking the loop; Prepared, or Error when it can't be opened,
+		// comes on the loop.
+		public void PrepareAsync()
 		{
-			request = WebRequest.Create(url);
-			stream = request.GetResponse().GetResponseStream();
+			WebRequest opening = request = WebRequest.Create(url);
+			opening.GetResponseAsync().ContinueWith(response => Looper.Post(() => Opened(opening, response), 0));
+		}
+
+		void Opened(WebRequest opening, Task<WebResponse> response)
+		{
+			if (opening != request)
+				return;
+			if (response.Status != TaskStatus.RanToCompletion)
+			{
+				Raise(MediaError.Unknown);
+				return;
+			}
+			stream = response.Result.GetResponseStream();
 			buffered = 0;
-			Looper.Post(() => Prepared?.Invoke(this, EventArgs.Empty), 0);
+			Prepared?.Invoke(this, EventArgs.Empty);
 		}
 
 		public void Start()
@@ -61,6 +74,15 @@ namespace Android.Media
 			}
 			request.Abort();
 			stream = null;
+		}
+
+		// The stream is closed, and no more events come.
+		public void Release()
+		{
+			Reset();
+			BufferingUpdate = null;
+			Error = null;
+			Prepared = null;
 		}
 
 		// Each chunk is read without blocking the loop, and handled on it.

@@ -15,6 +15,7 @@ namespace Android.OS
 	{
 		readonly long millisInFuture;
 		readonly long countDownInterval;
+		int cancels;
 
 		protected CountDownTimer(long millisInFuture, long countDownInterval)
 		{
@@ -26,14 +27,21 @@ namespace Android.OS
 
 		public abstract void OnTick(long millisUntilFinished);
 
+		// The callbacks of a start run only while no Cancel has come since.
 		public void Start()
 		{
+			int run = cancels;
 			for (long after = 0; after < millisInFuture; after += countDownInterval)
 			{
 				long left = millisInFuture - after;
-				Looper.Post(() => OnTick(left), after);
+				Looper.Post(() => { if (run == cancels) OnTick(left); }, after);
 			}
-			Looper.Post(OnFinish, millisInFuture);
+			Looper.Post(() => { if (run == cancels) OnFinish(); }, millisInFuture);
+		}
+
+		public void Cancel()
+		{
+			cancels++;
 		}
 	}
 

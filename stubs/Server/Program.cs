@@ -1,6 +1,7 @@
 // Stand-in for the station's server on 127.0.0.1:8090, with its data in memory: the SOAP web
 // service ws/proxy.asmx, the billboard page ws/img/cartelera.aspx and its images ws/img/N.jpg
-// (from the img folder), and the radio stream. It prints each call it serves.
+// (from the img folder), and the radio stream, which starts after STREAM_DELAY seconds when that
+// is set in the environment. It prints each call it serves, and each client that leaves.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,6 +22,7 @@ namespace Server
 		static readonly List<string> messages = new List<string>();
 		static readonly List<string> errors = new List<string>();
 		static int sessions;
+		static readonly int streamDelay = int.Parse(Environment.GetEnvironmentVariable("STREAM_DELAY") ?? "0");
 
 		static void Main()
 		{
@@ -56,7 +58,7 @@ namespace Server
 			}
 			catch (Exception)
 			{
-				// The client left.
+				Console.WriteLine("left " + path);
 			}
 		}
 
@@ -99,6 +101,7 @@ namespace Server
 		// until the client closes.
 		static void Stream(HttpListenerResponse response)
 		{
+			Thread.Sleep(streamDelay * 1000);
 			response.ContentType = "audio/wav";
 			response.SendChunked = true;
 			var writer = new BinaryWriter(response.OutputStream);

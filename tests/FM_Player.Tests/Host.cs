@@ -16,7 +16,7 @@ namespace FM_Player.Tests
 		readonly Process process;
 		readonly StringBuilder output = new StringBuilder();
 
-		public Host(string program, string androidId = null)
+		public Host(string program, string androidId = null, string streamDelay = null)
 		{
 			var start = new ProcessStartInfo("mono", Path.Combine(Root, "stubs", program, "bin/Debug/net48", program + ".exe"))
 			{
@@ -26,6 +26,8 @@ namespace FM_Player.Tests
 			};
 			if (androidId != null)
 				start.EnvironmentVariables["ANDROID_ID"] = androidId;
+			if (streamDelay != null)
+				start.EnvironmentVariables["STREAM_DELAY"] = streamDelay;
 			process = Process.Start(start);
 			process.OutputDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
 			process.BeginOutputReadLine();
@@ -72,9 +74,9 @@ namespace FM_Player.Tests
 			}
 		}
 
-		public static Host Server()
+		public static Host Server(string streamDelay = null)
 		{
-			var server = new Host("Server");
+			var server = new Host("Server", null, streamDelay);
 			server.WaitFor("listening");
 			return server;
 		}

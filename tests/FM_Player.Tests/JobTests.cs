@@ -33,6 +33,13 @@ namespace FM_Player.Tests
 				Assert.Contains("radio_btn_play \"Play\" visible enabled", screens[4]);
 				Assert.Contains("radio_img_antena visible enabled ic_antena_off", screens[4]);
 			}
+			// A slow stream keeps the screen answering while it opens.
+			using (Host.Server("3"))
+			{
+				string[] screens = Host.Device("slow", "wait 0", "wait 3");
+				Assert.Contains("radio_txt_antena \"Buscando señal...\"", screens[2]);
+				Assert.Contains("radio_txt_antena \"En vivo\"", screens[3]);
+			}
 		}
 
 		[Fact]
@@ -40,6 +47,17 @@ namespace FM_Player.Tests
 		{
 			using (Host.Server())
 				Assert.Contains("toast: Session Iniciada 1\n", string.Concat(Host.Device("session")));
+			// With no server at first, the session is asked for again once there is one.
+			using (var device = new Host("Device", "retry"))
+			{
+				device.WaitFor("toast: Session Iniciada -1");
+				using (Host server = Host.Server())
+				{
+					device.Send("tap radio_btn_comment", "type txt_messenger_text Hola", "tap btn_messenger_send");
+					server.WaitFor("SendMessenger");
+					Assert.Contains("SendMessenger(retry, 1, Hola)", server.Output);
+				}
+			}
 		}
 
 		[Fact]
@@ -86,9 +104,18 @@ namespace FM_Player.Tests
 		}
 
 		[Fact]
-		public void BackKey_ClosesRadioScreen()
+		public void BackKey_ClosesRadioScreen_AndEndsItsStreamAndTimer()
 		{
-			Assert.StartsWith("closed\n", Host.Device("back", "back")[2]);
+			using (Host server = Host.Server(), device = new Host("Device", "back"))
+			{
+				device.WaitFor("toast: Session Iniciada");
+				device.Send("back");
+				server.WaitFor("left /radio");
+				Assert.Contains("left /radio", server.Output);
+				device.Send("wait 12");
+				Assert.StartsWith("closed\n", device.Close()[2]);
+				Assert.DoesNotContain("2.jpg", server.Output);
+			}
 		}
 	}
 }

@@ -17,12 +17,13 @@ namespace FM_Player.Tests
 		}
 
 		[Fact]
-		public void ImageAdapter_WrapsAroundToTheCachedFirstImage()
+		public void ImageAdapter_StartsOnceThereIsAServer_AndWrapsAroundToTheCachedFirstImage()
 		{
+			ServerWS.Inicializar(RadioActivity.Intancia());
+			var images = new ImageAdapter(RadioActivity.Intancia());
+			Assert.Null(images.Next());
 			using (Host.Server())
 			{
-				ServerWS.Inicializar(RadioActivity.Intancia());
-				var images = new ImageAdapter(RadioActivity.Intancia());
 				Bitmap first = images.Next();
 				Assert.NotSame(first, images.Next());
 				images.Next();
