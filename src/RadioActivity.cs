@@ -12,9 +12,6 @@ using Android.Provider;
 
 namespace FM_Player
 {
-	/// <summary>
-	/// (no comment needed)
-	/// </summary>
 	[Activity (Label = "FM RIO 2.0", LaunchMode = Android.Content.PM.LaunchMode.SingleInstance, Theme="@android:style/Theme.Black.NoTitleBar.Fullscreen", ScreenOrientation=Android.Content.PM.ScreenOrientation.Portrait)]			
 	public class RadioActivity : Activity
 	{

@@ -137,12 +137,11 @@ namespace FM_Player
 			if (!Ping())
 				return "";
 			string data = "";
-			string urlPage = page;
 			try
 			{
 				using (System.Net.WebClient webClient = new System.Net.WebClient())
 				{
-					byte[] myDataBuffer = webClient.DownloadData(urlPage);
+					byte[] myDataBuffer = webClient.DownloadData(page);
 					data = System.Text.Encoding.UTF8.GetString(myDataBuffer);
 				}
 			}
