@@ -216,7 +216,7 @@ namespace FM_Player
 				var transaction = FragmentManager.BeginTransaction ();
 
 				Dialog_Send dialogFragment = new Dialog_Send ();
-				dialogFragment.mOnSendMenssengerComplete += SignUpDialog_mOnSendMenssengerComplete;
+				dialogFragment.mOnSendMenssengerComplete += dialogFragment_mOnSendMenssengerComplete;
 				dialogFragment.Show (transaction, "dialog fragment");
 			};
 
@@ -225,7 +225,7 @@ namespace FM_Player
 		/// <summary>
 		/// The text is either the server's reply or ServerWS's fixed failure text.
 		/// </summary>
-		void SignUpDialog_mOnSendMenssengerComplete (object sender, OnSendMenssengerEventArgs e)
+		void dialogFragment_mOnSendMenssengerComplete (object sender, OnSendMenssengerEventArgs e)
 		{
 			Toast.MakeText(this, e.Mensaje, ToastLength.Long).Show();
 		}
