@@ -4,7 +4,7 @@ using Xunit;
 namespace FM_Player.Tests
 {
 	/// <summary>
-	/// The rules that the jobs rest on, through the app's own classes in this process, or through
+	/// The rules that the features rest on, through the app's own classes in this process, or through
 	/// the device where the main loop is needed.
 	/// </summary>
 	public class RuleTests

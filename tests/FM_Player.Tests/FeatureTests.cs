@@ -5,11 +5,11 @@ using Xunit;
 namespace FM_Player.Tests
 {
 	/// <summary>
-	/// Each job through the device, one device a test with its own ANDROID_ID, since ServerWS
+	/// Each feature through the device, one device a test with its own ANDROID_ID, since ServerWS
 	/// keeps its state for the process; a new server for each test that needs one. Screens count
 	/// from the welcome screen, then the radio screen as it opens.
 	/// </summary>
-	public class JobTests
+	public class FeatureTests
 	{
 		[Fact]
 		public void Launch_OpensRadioScreenAfterWelcomeScreen()
