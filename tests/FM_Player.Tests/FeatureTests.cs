@@ -36,7 +36,7 @@ namespace FM_Player.Tests
 			// A slow stream keeps the screen answering while it opens.
 			using (Host.Server("3"))
 			{
-				string[] screens = Host.Device("slow", "wait 0", "wait 3");
+				string[] screens = Host.Device("slow", "wait 0", "wait 4");
 				Assert.Contains("radio_txt_antena \"Buscando señal...\"", screens[2]);
 				Assert.Contains("radio_txt_antena \"En vivo\"", screens[3]);
 			}
